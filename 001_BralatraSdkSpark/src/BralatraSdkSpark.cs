@@ -77,13 +77,13 @@ namespace Bralatra.Sdk.Spark {
         }
 
         protected void FreeRustArcPtr() {
-            _UniffiHelpers.RustCall(_status => 
+            _UniffiHelpers.RustCall((ref UniffiRustCallStatus _status) => 
                 _UniFFILib.uniffi_bralatra_sdk_spark_fn_free_prfprovider(pointer, ref _status)
             );
         }
 
         protected IntPtr CloneRustArcPtr() {
-            return _UniffiHelpers.RustCall(_status => 
+            return _UniffiHelpers.RustCall((ref UniffiRustCallStatus _status) => 
                 _UniFFILib.uniffi_bralatra_sdk_spark_fn_clone_prfprovider(pointer, ref _status)
             );
         }

@@ -10,6 +10,7 @@ internal class FfiConverterTypePrfProvider : FfiConverter<PrfProvider, IntPtr>
     public ConcurrentHandleMap<PrfProvider> handleMap = new ConcurrentHandleMap<PrfProvider>();
 
     public static FfiConverterTypePrfProvider INSTANCE = new FfiConverterTypePrfProvider();
+    static FfiConverterTypePrfProvider() { UniffiCallbackInterfacePrfProvider.Register(); }
 
     public override IntPtr Lower(PrfProvider value)
     {

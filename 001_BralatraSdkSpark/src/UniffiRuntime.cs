@@ -188,7 +188,7 @@ public class BigEndianStream {
 
     private void CheckRemaining(int length) {
         if (stream.Length - stream.Position < length) {
-            throw new InternalException("junk remaining in buffer");
+            throw new InternalException("buffer ends before the value does");
         }
     }
 }

@@ -157,6 +157,9 @@ class _UniFFILib {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void UniffiCallbackInterfaceSessionStoreMethod1(ulong uniffiHandle, RustBuffer serviceIdentityKey, RustBuffer session, IntPtr uniffiFutureCallback, ulong uniffiCallbackData);
 
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public delegate void UniffiCallbackInterfaceLoggerMethod0(ulong uniffiHandle, RustBuffer l, IntPtr uniffiOutReturn, ref UniffiRustCallStatus _uniffi_out_err);
+
     // The native layout: one function pointer per method, in method order, then uniffiFree.
     [StructLayout(LayoutKind.Sequential)]
     public struct UniffiVTableCallbackInterfacePrfProvider {
@@ -231,6 +234,13 @@ class _UniFFILib {
         public IntPtr uniffiFree;
     }
 
+    // The native layout: one function pointer per method, in method order, then uniffiFree.
+    [StructLayout(LayoutKind.Sequential)]
+    public struct UniffiVTableCallbackInterfaceLogger {
+        public IntPtr log;
+        public IntPtr uniffiFree;
+    }
+
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern RustBuffer ffi_bralatra_sdk_spark_rustbuffer_alloc(ulong size, ref UniffiRustCallStatus _uniffi_out_err);
 
@@ -292,6 +302,12 @@ class _UniFFILib {
     public static extern void uniffi_bralatra_sdk_spark_fn_free_externalsigningsigner(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_clone_passkeylabels(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void uniffi_bralatra_sdk_spark_fn_free_passkeylabels(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr uniffi_bralatra_sdk_spark_fn_clone_prfprovider(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
@@ -332,6 +348,9 @@ class _UniFFILib {
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern void uniffi_bralatra_sdk_spark_fn_init_callback_vtable_sessionstore(IntPtr vtable);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void uniffi_bralatra_sdk_spark_fn_init_callback_vtable_logger(IntPtr vtable);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bridgingclient_bridge_from_cash_app(IntPtr ptr, RustBuffer request);
@@ -401,5 +420,65 @@ class _UniFFILib {
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_sessionstore_set_session(IntPtr ptr, RustBuffer serviceIdentityKey, RustBuffer session);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void ffi_bralatra_sdk_spark_rust_future_poll_u64(IntPtr handle, IntPtr callback, IntPtr callbackData);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern ulong ffi_bralatra_sdk_spark_rust_future_complete_u64(IntPtr handle, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void ffi_bralatra_sdk_spark_rust_future_free_u64(IntPtr handle);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void ffi_bralatra_sdk_spark_rust_future_poll_pointer(IntPtr handle, IntPtr callback, IntPtr callbackData);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr ffi_bralatra_sdk_spark_rust_future_complete_pointer(IntPtr handle, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void ffi_bralatra_sdk_spark_rust_future_free_pointer(IntPtr handle);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_clone_bralatrasdk(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void uniffi_bralatra_sdk_spark_fn_free_bralatrasdk(IntPtr ptr, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_func_connect(RustBuffer config, RustBuffer seed, RustBuffer storageDir);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern void uniffi_bralatra_sdk_spark_fn_func_init_logging(IntPtr logger, ref UniffiRustCallStatus _uniffi_out_err);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_get_balance(IntPtr ptr);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_get_stable_balance(IntPtr ptr);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_list_unclaimed_deposits(IntPtr ptr);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_fetch_claim_deposit_quote(IntPtr ptr, RustBuffer request);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_claim_deposit(IntPtr ptr, RustBuffer txid, uint vout, RustBuffer maxFee);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_get_recommended_fees(IntPtr ptr);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_get_static_deposit_address(IntPtr ptr);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_fetch_cross_chain_routes(IntPtr ptr, RustBuffer filter);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_fetch_cross_chain_receive_quote(IntPtr ptr, RustBuffer route, RustBuffer amount);
+
+    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
+    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_disconnect(IntPtr ptr);
 
 }

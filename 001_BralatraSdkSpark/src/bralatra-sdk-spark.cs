@@ -527,6 +527,7 @@ namespace Bralatra.Sdk.Spark {
     /// </summary>
     class FfiConverterTypeCpfpSigner : FfiConverter<CpfpSigner, IntPtr> {
         public static FfiConverterTypeCpfpSigner INSTANCE = new FfiConverterTypeCpfpSigner();
+        static FfiConverterTypeCpfpSigner() { UniffiCallbackInterfaceCpfpSigner.Register(); }
 
         /// <summary>
         /// Holds .NET signers while the native side refers to them by handle. Entries are removed

@@ -15,6 +15,7 @@ internal class FfiConverterTypeExternalSigningSigner: FfiConverter<ExternalSigni
     public ConcurrentHandleMap<ExternalSigningSigner> handleMap = new ConcurrentHandleMap<ExternalSigningSigner>();
 
     public static FfiConverterTypeExternalSigningSigner INSTANCE = new FfiConverterTypeExternalSigningSigner();
+    static FfiConverterTypeExternalSigningSigner() { UniffiCallbackInterfaceExternalSigningSigner.Register(); }
 
     /// <summary>
     /// The inserted entry belongs to the native side from here on; nothing in this class removes

@@ -179,6 +179,7 @@ public interface SessionStore {
 namespace Bralatra.Sdk.Spark {
     class FfiConverterTypeSessionStore: FfiConverter<SessionStore, IntPtr> {
         public static FfiConverterTypeSessionStore INSTANCE = new FfiConverterTypeSessionStore();
+        static FfiConverterTypeSessionStore() { UniffiCallbackInterfaceSessionStore.Register(); }
 
         public ConcurrentHandleMap<SessionStore> handleMap = new ConcurrentHandleMap<SessionStore>();
 

@@ -57,6 +57,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
 
 class FfiConverterTypeExternalBralatraSigner : FfiConverter<ExternalBralatraSigner, IntPtr> {
     public static FfiConverterTypeExternalBralatraSigner INSTANCE = new FfiConverterTypeExternalBralatraSigner();
+    static FfiConverterTypeExternalBralatraSigner() { UniffiCallbackInterfaceExternalBralatraSigner.Register(); }
 
 
     // Registry for ExternalBralatraSigner objects.
