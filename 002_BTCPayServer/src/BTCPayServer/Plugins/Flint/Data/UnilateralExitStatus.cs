@@ -1,0 +1,3 @@
+namespace BTCPayServer.Plugins.Flint.Data;
+
+public enum UnilateralExitStatus { Ready, Broadcasting, Completed, Failed }
