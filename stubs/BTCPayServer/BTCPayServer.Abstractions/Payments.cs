@@ -1,4 +1,5 @@
-// Stand-in for the BTCPayServer host's payment-method plumbing (BTCPayServer.Payments): ids, handlers, link and checkout extensions.
+// Stand-in for the BTCPayServer host's payment-method plumbing (BTCPayServer.Payments): ids, handlers, link and checkout extensions,
+// and the Lightning payment method's configuration.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,5 +76,18 @@ namespace BTCPayServer.Payments
     {
         PaymentMethodId PaymentMethodId { get; }
         void ModifyCheckoutModel(CheckoutModelContext context);
+    }
+}
+
+namespace BTCPayServer.Payments.Lightning
+{
+    /// <summary>A store's Lightning payment method: the connection string of the node it is paid through.</summary>
+    public class LightningPaymentMethodConfig
+    {
+        /// <summary>The connection string that names the server's own internal node.</summary>
+        public const string InternalNode = "Internal Node";
+
+        [JsonProperty("connectionString")]
+        public string ConnectionString { get; set; }
     }
 }

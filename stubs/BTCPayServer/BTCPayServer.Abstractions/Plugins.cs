@@ -1,4 +1,5 @@
-// Stand-in for the BTCPayServer host's plug-in contract, UI extensions, layout model and breadcrumbs (BTCPayServer.Abstractions.*, BTCPayServer).
+// Stand-in for the BTCPayServer host's plug-in contract, UI extensions, layout model, status messages, confirm page model
+// and breadcrumbs (BTCPayServer.Abstractions.*, BTCPayServer).
 using System.Collections.Generic;
 using BTCPayServer.Abstractions.Contracts;
 using BTCPayServer.Abstractions.Models;
@@ -23,6 +24,16 @@ namespace BTCPayServer.Abstractions.Models
         public string Title { get; }
         public LayoutModel SetCategory(string category) => this;
     }
+
+    /// <summary>TempData keys of the status message that the _StatusMessage partial shows on the next page.</summary>
+    public static class WellKnownTempData
+    {
+        public const string SuccessMessage = "SuccessMessage";
+        public const string ErrorMessage = "ErrorMessage";
+    }
+
+    /// <summary>The host's Confirm page: what is about to happen, and the button that posts to ActionUrl to do it.</summary>
+    public record ConfirmModel(string Title, string Description, string Action, string ActionUrl);
 }
 
 namespace BTCPayServer.Abstractions.Contracts

@@ -9,7 +9,8 @@ namespace BTCPayServer.Abstractions.TagHelpers
     {
     }
 
-    /// <summary>Hides the element from users without the permission; the stand-in's only user holds every permission.</summary>
+    /// <summary>Hides the element from users without the permission; the stand-in serves the pages that use it only to a user
+    /// who holds that permission, so it hides nothing.</summary>
     [HtmlTargetElement(Attributes = "permission")]
     public class PermissionTagHelper : TagHelper
     {

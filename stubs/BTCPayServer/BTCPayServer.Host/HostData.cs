@@ -1,4 +1,4 @@
-// Stand-in for the BTCPayServer host's database: stores, invoices and exchange rates read from a JSON data file.
+// Stand-in for the BTCPayServer host's database: stores, invoices, exchange rates and the user read from a JSON data file.
 using BTCPayServer.Services.Invoices;
 using BTCPayServer.Services.Stores;
 using Newtonsoft.Json;
@@ -11,18 +11,20 @@ public class HostData
     public InvoiceRepository Invoices { get; } = new();
     /// <summary>The value of one unit of each currency, in a common unit.</summary>
     public Dictionary<string, decimal> Rates { get; private set; } = new();
+    public HostUser User { get; private set; }
 
     private class File
     {
         public Dictionary<string, decimal> Rates { get; set; } = new();
         public List<StoreData> Stores { get; set; } = new();
         public List<InvoiceEntity> Invoices { get; set; } = new();
+        public HostUser User { get; set; }
     }
 
     public static HostData Load(string path)
     {
         var file = JsonConvert.DeserializeObject<File>(System.IO.File.ReadAllText(path));
-        var data = new HostData { Rates = file.Rates };
+        var data = new HostData { Rates = file.Rates, User = file.User };
         file.Stores.ForEach(data.Stores.Add);
         file.Invoices.ForEach(data.Invoices.Add);
         return data;

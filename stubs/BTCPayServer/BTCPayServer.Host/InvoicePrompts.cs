@@ -1,5 +1,5 @@
 // Stand-in for the BTCPayServer host's invoice creation: each invoice gets a payment prompt from the
-// registered handler of every payment method its store has enabled.
+// registered handler of every payment method its store has enabled (configured and not excluded).
 using BTCPayServer.Payments;
 using BTCPayServer.Services.Invoices;
 
@@ -12,7 +12,7 @@ public class InvoicePrompts(HostData data, PaymentMethodHandlerDictionary handle
         foreach (var invoice in data.Invoices.GetInvoices().Where(i => i.PaymentPrompts.Count == 0))
         {
             var store = data.Stores.FindStore(invoice.StoreId);
-            foreach (var id in store.PaymentMethods.Keys.Select(k => new PaymentMethodId(k)))
+            foreach (var id in store.GetEnabledPaymentIds())
             {
                 if (handlers.TryGet(id) is not { } handler)
                     continue;

@@ -1,5 +1,6 @@
 // Stand-in for the BTCPayServer host program: loads the plug-ins found beside it through their plug-in
-// class, keeps stores and invoices in memory (from the data file), and serves checkout and invoice pages.
+// class, keeps stores and invoices in memory (from the data file), signs every request in as the data file's user,
+// and serves checkout and invoice pages.
 using System.Reflection;
 using BTCPayServer.Abstractions.Models;
 using BTCPayServer.Abstractions.Services;
@@ -23,6 +24,7 @@ services.AddSingleton(sp => new DataDirectories { DataDir = sp.GetRequiredServic
 services.AddSingleton<PaymentMethodHandlerDictionary>();
 services.AddSingleton<DisplayFormatter>();
 services.AddSingleton<Safe>();
+StandInUser.Add(services);
 // The host's own view components live in the abstractions library.
 services.AddControllersWithViews().AddApplicationPart(typeof(Safe).Assembly);
 
@@ -46,6 +48,8 @@ app.UseStaticFiles(new StaticFileOptions { FileProvider = new PhysicalFileProvid
 app.UseStaticFiles(new StaticFileOptions { FileProvider = new PhysicalFileProvider(Path.Combine(nodeModules, "@chenfengyuan", "vue-qrcode", "dist")), RequestPath = "/vendor/vue-qrcode" });
 // The host serves plug-in images from their resources; the stand-in has none, so each is a blank placeholder.
 app.MapGet("/Resources/{**path}", () => Results.Content("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"24\" height=\"24\"/>", "image/svg+xml"));
+app.UseAuthentication();
+app.UseAuthorization();
 app.MapControllers();
 app.Run();
 
