@@ -127,8 +127,8 @@ static void set_unexpected(RustCallStatus *status, const char *message) {
 
 /* Objects. Those that wrap a C# callback object keep its handle and give it back through the
  * vtable's uniffiFree (the slot after its methods) when their last reference goes. */
-enum { K_BRIDGING, K_CPFP, K_BREEZ, K_SIGNING, K_PRF, K_RESOLVED, K_SDKCONTEXT, K_SESSION, K_SPARK, K_WALLET, K_COUNT };
-static const int free_slot[K_COUNT] = { [K_CPFP] = 1, [K_BREEZ] = 7, [K_SIGNING] = 4, [K_PRF] = 4, [K_SESSION] = 2, [K_SPARK] = 20 };
+enum { K_BRIDGING, K_CPFP, K_BRALATRA, K_SIGNING, K_PRF, K_RESOLVED, K_SDKCONTEXT, K_SESSION, K_SPARK, K_WALLET, K_COUNT };
+static const int free_slot[K_COUNT] = { [K_CPFP] = 1, [K_BRALATRA] = 7, [K_SIGNING] = 4, [K_PRF] = 4, [K_SESSION] = 2, [K_SPARK] = 20 };
 static void *const *vtables[K_COUNT];
 
 typedef struct { int kind; int64_t refs; uint64_t handle; } Object;
@@ -201,20 +201,20 @@ static void object_free(void *ptr, int kind, RustCallStatus *status) {
 
 OBJECT(bridgingclient, K_BRIDGING)
 OBJECT(cpfpsigner, K_CPFP)
-OBJECT(externalbreezsigner, K_BREEZ)
+OBJECT(externalbreezsigner, K_BRALATRA)
 OBJECT(externalsigningsigner, K_SIGNING)
 OBJECT(prfprovider, K_PRF)
 OBJECT(resolvedstores, K_RESOLVED)
 OBJECT(sdkcontext, K_SDKCONTEXT)
 OBJECT(sessionstore, K_SESSION)
 VTABLE(cpfpsigner, K_CPFP)
-VTABLE(externalbreezsigner, K_BREEZ)
+VTABLE(externalbreezsigner, K_BRALATRA)
 VTABLE(externalsigningsigner, K_SIGNING)
 VTABLE(externalsparksigner, K_SPARK)
 VTABLE(prfprovider, K_PRF)
 VTABLE(sessionstore, K_SESSION)
 WRAP(cpfpsigner, K_CPFP)
-WRAP(externalbreezsigner, K_BREEZ)
+WRAP(externalbreezsigner, K_BRALATRA)
 WRAP(externalsigningsigner, K_SIGNING)
 WRAP(prfprovider, K_PRF)
 WRAP(sessionstore, K_SESSION)
@@ -389,13 +389,13 @@ static void *call2(int kind, void *ptr, int slot, void *done, RustBuffer a, Rust
     void *uniffi_bralatra_sdk_spark_fn_method_##name(void *p, RustBuffer a, RustBuffer b) { return call2(kind, p, slot, (void *)done, a, b); }
 
 METHOD1(cpfpsigner_sign_psbt, K_CPFP, 0, done_rust_buffer)
-METHOD1(externalbreezsigner_derive_public_key, K_BREEZ, 0, done_rust_buffer)
-METHOD2(externalbreezsigner_sign_ecdsa, K_BREEZ, 1, done_rust_buffer)
-METHOD2(externalbreezsigner_sign_ecdsa_recoverable, K_BREEZ, 2, done_rust_buffer)
-METHOD2(externalbreezsigner_encrypt_ecies, K_BREEZ, 3, done_rust_buffer)
-METHOD2(externalbreezsigner_decrypt_ecies, K_BREEZ, 4, done_rust_buffer)
-METHOD2(externalbreezsigner_sign_hash_schnorr, K_BREEZ, 5, done_rust_buffer)
-METHOD2(externalbreezsigner_hmac_sha256, K_BREEZ, 6, done_rust_buffer)
+METHOD1(externalbreezsigner_derive_public_key, K_BRALATRA, 0, done_rust_buffer)
+METHOD2(externalbreezsigner_sign_ecdsa, K_BRALATRA, 1, done_rust_buffer)
+METHOD2(externalbreezsigner_sign_ecdsa_recoverable, K_BRALATRA, 2, done_rust_buffer)
+METHOD2(externalbreezsigner_encrypt_ecies, K_BRALATRA, 3, done_rust_buffer)
+METHOD2(externalbreezsigner_decrypt_ecies, K_BRALATRA, 4, done_rust_buffer)
+METHOD2(externalbreezsigner_sign_hash_schnorr, K_BRALATRA, 5, done_rust_buffer)
+METHOD2(externalbreezsigner_hmac_sha256, K_BRALATRA, 6, done_rust_buffer)
 METHOD1(externalsigningsigner_derive_public_key, K_SIGNING, 0, done_rust_buffer)
 METHOD2(externalsigningsigner_sign_ecdsa, K_SIGNING, 1, done_rust_buffer)
 METHOD2(externalsigningsigner_sign_ecdsa_recoverable, K_SIGNING, 2, done_rust_buffer)
