@@ -122,12 +122,6 @@ namespace Bralatra.Sdk.Spark {
                 result => FfiConverterSequenceTypeDepositInfo.INSTANCE.Lift(result));
         }
 
-        public async Task<FetchClaimDepositQuoteResponse> FetchClaimDepositQuote(FetchClaimDepositQuoteRequest @request) {
-            return await CallRustBuffer(
-                thisPtr => _UniFFILib.uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_fetch_claim_deposit_quote(thisPtr, FfiConverterTypeFetchClaimDepositQuoteRequest.INSTANCE.Lower(request)),
-                result => FfiConverterTypeFetchClaimDepositQuoteResponse.INSTANCE.Lift(result));
-        }
-
         /// <summary>
         /// Claims one deposit by hand. A null maxFee applies the wallet's own limit. A fee over the
         /// limit comes back as Deferred with MaxFeeExceeded, and the deposit stays unclaimed.

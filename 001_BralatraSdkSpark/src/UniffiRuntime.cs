@@ -38,12 +38,6 @@ public struct RustBuffer {
         });
     }
 
-    public static BigEndianStream MemoryStream(IntPtr data, long length) {
-        unsafe {
-            return new BigEndianStream(new UnmanagedMemoryStream((byte*)data.ToPointer(), length));
-        }
-    }
-
     public BigEndianStream AsStream() {
         unsafe {
             return new BigEndianStream(new UnmanagedMemoryStream((byte*)data.ToPointer(), Convert.ToInt64(len)));

@@ -245,9 +245,6 @@ class _UniFFILib {
     public static extern RustBuffer ffi_bralatra_sdk_spark_rustbuffer_alloc(ulong size, ref UniffiRustCallStatus _uniffi_out_err);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
-    public static extern RustBuffer ffi_bralatra_sdk_spark_rustbuffer_from_bytes(ForeignBytes bytes, ref UniffiRustCallStatus _uniffi_out_err);
-
-    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern void ffi_bralatra_sdk_spark_rustbuffer_free(RustBuffer buf, ref UniffiRustCallStatus _uniffi_out_err);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
@@ -459,9 +456,6 @@ class _UniFFILib {
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_list_unclaimed_deposits(IntPtr ptr);
-
-    [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
-    public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_fetch_claim_deposit_quote(IntPtr ptr, RustBuffer request);
 
     [DllImport(LibraryName, CallingConvention = CallingConvention.Cdecl)]
     public static extern IntPtr uniffi_bralatra_sdk_spark_fn_method_bralatrasdk_claim_deposit(IntPtr ptr, RustBuffer txid, uint vout, RustBuffer maxFee);

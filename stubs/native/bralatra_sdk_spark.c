@@ -21,11 +21,6 @@ typedef struct {
 } RustBuffer;
 
 typedef struct {
-    int32_t len;
-    const uint8_t *data;
-} ForeignBytes;
-
-typedef struct {
     int8_t code;
     RustBuffer error_buf;
 } RustCallStatus;
@@ -41,14 +36,6 @@ static RustBuffer buffer_alloc(uint64_t size) {
 RustBuffer ffi_bralatra_sdk_spark_rustbuffer_alloc(uint64_t size, RustCallStatus *status) {
     (void)status;
     return buffer_alloc(size);
-}
-
-RustBuffer ffi_bralatra_sdk_spark_rustbuffer_from_bytes(ForeignBytes bytes, RustCallStatus *status) {
-    (void)status;
-    RustBuffer buf = buffer_alloc((uint64_t)bytes.len);
-    if (bytes.len) memcpy(buf.data, bytes.data, (size_t)bytes.len);
-    buf.len = (uint64_t)bytes.len;
-    return buf;
 }
 
 void ffi_bralatra_sdk_spark_rustbuffer_free(RustBuffer buf, RustCallStatus *status) {
@@ -127,7 +114,7 @@ static void set_unexpected(RustCallStatus *status, const char *message) {
 
 /* Objects. Those that wrap a C# callback object keep its handle and give it back through the
  * vtable's uniffiFree (the slot after its methods) when their last reference goes. */
-enum { K_BRIDGING, K_CPFP, K_BRALATRA, K_SIGNING, K_PRF, K_RESOLVED, K_SDKCONTEXT, K_SESSION, K_SPARK, K_WALLET, K_COUNT };
+enum { K_BRIDGING, K_CPFP, K_BRALATRA, K_SIGNING, K_PRF, K_RESOLVED, K_SDKCONTEXT, K_SESSION, K_SPARK, K_WALLET, K_PASSKEY, K_COUNT };
 static const int free_slot[K_COUNT] = { [K_CPFP] = 1, [K_BRALATRA] = 7, [K_SIGNING] = 4, [K_PRF] = 4, [K_SESSION] = 2, [K_SPARK] = 20 };
 static void *const *vtables[K_COUNT];
 
@@ -203,6 +190,7 @@ OBJECT(bridgingclient, K_BRIDGING)
 OBJECT(cpfpsigner, K_CPFP)
 OBJECT(externalbreezsigner, K_BRALATRA)
 OBJECT(externalsigningsigner, K_SIGNING)
+OBJECT(passkeylabels, K_PASSKEY)
 OBJECT(prfprovider, K_PRF)
 OBJECT(resolvedstores, K_RESOLVED)
 OBJECT(sdkcontext, K_SDKCONTEXT)

@@ -190,7 +190,7 @@ static const RecvRoute recv_routes[] = {
 enum { NRECV = sizeof recv_routes / sizeof recv_routes[0], RECV_DECIMALS = 6 };
 static const u128 recv_min = 1000000, recv_max = 100000000000ULL;
 
-enum { M_BALANCE, M_STABLE, M_DEPOSITS, M_QUOTE, M_CLAIM, M_FEES, M_ADDRESS, M_ROUTES, M_RECEIVE, M_DISCONNECT };
+enum { M_BALANCE, M_STABLE, M_DEPOSITS, M_CLAIM, M_FEES, M_ADDRESS, M_ROUTES, M_RECEIVE, M_DISCONNECT };
 
 /* Writes the answer to out (or *small for a number), or returns the SdkError variant and its reason. */
 static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint32_t vout, Writer *out, uint64_t *small, char *why) {
@@ -231,13 +231,12 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         put_be(out, n, 4);
         put(out, items.data, items.len);
         free(items.data);
-    } else if (m == M_QUOTE || m == M_CLAIM) {
-        Str txid = m == M_CLAIM ? (Str){ (const char *)a->p, (uint32_t)a->len } : get_str(a);
-        if (m == M_QUOTE) vout = (uint32_t)get_be(a, 4);
+    } else if (m == M_CLAIM) {
+        Str txid = { (const char *)a->p, (uint32_t)a->len };
         const Deposit *d = a->bad ? NULL : deposit_find(&o, txid, vout);
         int known = d && record_find(w, d->txid, d->vout, &rec);
         uint64_t limit = limit_sats(w->limit_kind, w->limit, &o), fee = o.fees[0] * CLAIM_VBYTES;
-        if (m == M_CLAIM && get_be(b, 1)) {
+        if (get_be(b, 1)) {
             int kind = (int)get_be(b, 4);
             uint64_t value = (uint64_t)get_be(b, 8);
             limit = limit_sats(kind, value, &o);
@@ -250,16 +249,7 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         else if (!d) rc = refuse(why, SDK_GENERIC, "no deposit %.*s:%u to this wallet", (int)txid.n, txid.s, vout);
         else if (known && rec.claimed) rc = refuse(why, SDK_INVALID_INPUT, "deposit %s:%u is already claimed", d->txid, vout);
         else if (!o.has_fees) rc = refuse(why, SDK_GENERIC, "no fee estimates available");
-        else if (m == M_QUOTE) {
-            put_be(out, d->amount, 8);
-            put_be(out, d->conf, 4);
-            put_be(out, 0, 1);
-            put_be(out, CONFIRMATIONS, 4);
-            put_be(out, fee < d->amount ? d->amount - fee : 0, 8);
-            put_be(out, fee, 8);
-            put_opt_num(out, limit, 8);
-            put_be(out, d->conf < CONFIRMATIONS, 1);
-        } else if (d->conf < CONFIRMATIONS) {
+        else if (d->conf < CONFIRMATIONS) {
             put_be(out, 3, 4);
             put_be(out, 2, 4);
         } else if (try_claim(w, d, &o, limit)) {
@@ -386,7 +376,6 @@ OBJECT(bralatrasdk, K_WALLET)
 WALLET0(get_balance, M_BALANCE)
 WALLET0(get_stable_balance, M_STABLE)
 WALLET0(list_unclaimed_deposits, M_DEPOSITS)
-WALLET1(fetch_claim_deposit_quote, M_QUOTE)
 WALLET0(get_recommended_fees, M_FEES)
 WALLET0(get_static_deposit_address, M_ADDRESS)
 WALLET1(fetch_cross_chain_routes, M_ROUTES)
