@@ -483,6 +483,15 @@ static int refuse(char *why, int tag, const char *fmt, ...) {
     return tag;
 }
 
+/* Fails the call with an SdkError variant and its reason. */
+static void set_sdk_error(RustCallStatus *status, int tag, const char *why) {
+    Writer err = { 0 };
+    put_be(&err, tag, 4);
+    put_str(&err, why);
+    status->code = CALL_ERROR;
+    status->error_buf = writer_buffer(&err);
+}
+
 /* Writes the answer to out, or returns the SdkError variant and its reason. Runs under the lock. */
 static int bridge_answer(int op, Reader *r, Writer *out, char *why) {
     Str to = get_str(r);
@@ -567,11 +576,7 @@ static void *bridge_call(void *ptr, RustBuffer request, int op) {
     if (!known || r.bad) {
         set_unexpected(&status, known ? "malformed request" : "unknown object");
     } else if (tag) {
-        Writer err = { 0 };
-        put_be(&err, tag, 4);
-        put_str(&err, why);
-        status.code = CALL_ERROR;
-        status.error_buf = writer_buffer(&err);
+        set_sdk_error(&status, tag, why);
     }
     if (status.code) free(out.data);
     Future *f = future_new(known ? ptr : NULL, K_BRIDGING);

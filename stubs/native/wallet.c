@@ -65,14 +65,6 @@ static void wlog(const char *level, const char *fmt, ...) {
     free(status.error_buf.data);
 }
 
-static void set_sdk_error(RustCallStatus *status, int tag, const char *why) {
-    Writer err = { 0 };
-    put_be(&err, tag, 4);
-    put_str(&err, why);
-    status->code = CALL_ERROR;
-    status->error_buf = writer_buffer(&err);
-}
-
 static uint64_t fnv(const char *s, uint64_t h) {
     for (h = h ? h : 14695981039346656037ULL; *s; s++) h = (h ^ (uint8_t)*s) * 1099511628211ULL;
     return h;
