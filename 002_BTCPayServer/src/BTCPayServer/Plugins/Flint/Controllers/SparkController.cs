@@ -38,7 +38,7 @@ namespace BTCPayServer.Plugins.Flint.Controllers
         {
             var store = _stores.FindStore(storeId);
             // Stable Balance and stablecoins exist only on mainnet.
-            var mainnet = string.Equals((Settings(store) ?? new SparkStoreSettings()).Network, "mainnet", StringComparison.OrdinalIgnoreCase);
+            var mainnet = string.Equals(Settings(store).Network, "mainnet", StringComparison.OrdinalIgnoreCase);
             var model = new SparkStatusViewModel
             {
                 StoreId = storeId,
@@ -115,7 +115,7 @@ namespace BTCPayServer.Plugins.Flint.Controllers
             var model = new SparkDepositViewModel { StoreId = storeId };
             if (_wallets.Get(storeId) is not { } client)
                 return View(model);
-            var settings = Settings(_stores.FindStore(storeId)) ?? new SparkStoreSettings();
+            var settings = Settings(_stores.FindStore(storeId));
             var deposits = await client.ListUnclaimedDepositsAsync();
             string address = null, addressError = null;
             try
@@ -163,7 +163,7 @@ namespace BTCPayServer.Plugins.Flint.Controllers
                 TempData[WellKnownTempData.ErrorMessage] = client is null ? "This store has no Spark wallet." : $"No unclaimed deposit {txId}:{vout}.";
                 return RedirectToAction(nameof(Deposit), new { storeId });
             }
-            var settings = Settings(_stores.FindStore(storeId)) ?? new SparkStoreSettings();
+            var settings = Settings(_stores.FindStore(storeId));
             try
             {
                 await client.ClaimDepositAsync(txId, vout, Math.Min(settings.EffectiveMaxManualClaimFeeSats, deposit.AmountSats / 2));
@@ -176,7 +176,8 @@ namespace BTCPayServer.Plugins.Flint.Controllers
             return RedirectToAction(nameof(Deposit), new { storeId });
         }
 
-        private static SparkStoreSettings Settings(StoreData store) => store?.GetSetting<SparkStoreSettings>(SparkStoreSettings.SettingsName);
+        /// <summary>The store's Spark settings; a store without them gets the defaults and no wallet.</summary>
+        private static SparkStoreSettings Settings(StoreData store) => store?.GetSetting<SparkStoreSettings>(SparkStoreSettings.SettingsName) ?? new SparkStoreSettings();
 
         private static bool Enabled(StoreData store, PaymentMethodId id) => store?.GetEnabledPaymentIds().Contains(id) == true;
     }
