@@ -183,14 +183,14 @@ class FfiConverterTypeBuildTransferPackageOptions : FfiConverterRustBuffer<Build
     public override BuildTransferPackageOptions Read(BigEndianStream stream) {
         var value = stream.ReadInt();
         switch(value) {
-            // Tag 2 decodes as Bolt11Invoice and tag 1 as BitcoinAddress, the reverse of
+            // Tag 1 decodes as Bolt11Invoice and tag 2 as BitcoinAddress, following
             // declaration order. Write emits the same numbers, so any change must be made in both
             // places and kept matched to the native library.
-            case 2: return new BuildTransferPackageOptions.Bolt11Invoice(
+            case 1: return new BuildTransferPackageOptions.Bolt11Invoice(
                 FfiConverterBoolean.INSTANCE.Read(stream),
                 FfiConverterOptionalUInt32.INSTANCE.Read(stream)
                 );
-            case 1: return new BuildTransferPackageOptions.BitcoinAddress(
+            case 2: return new BuildTransferPackageOptions.BitcoinAddress(
                 FfiConverterTypeOnchainConfirmationSpeed.INSTANCE.Read(stream)
                 );
             default: throw new InternalException($"invalid enum value '{value}' in FfiConverterTypeBuildTransferPackageOptions.Read()");
@@ -217,15 +217,15 @@ class FfiConverterTypeBuildTransferPackageOptions : FfiConverterRustBuffer<Build
     public override void Write(BuildTransferPackageOptions value, BigEndianStream stream) {
         switch(value) {
             case BuildTransferPackageOptions.Bolt11Invoice(var preferSpark, var completionTimeoutSecs): {
-                // Must stay 2 to match the Bolt11Invoice case in Read.
-                stream.WriteInt(2);
+                // Must stay 1 to match the Bolt11Invoice case in Read.
+                stream.WriteInt(1);
                 FfiConverterBoolean.INSTANCE.Write(preferSpark, stream);
                 FfiConverterOptionalUInt32.INSTANCE.Write(completionTimeoutSecs, stream);
                 break;
             }
             case BuildTransferPackageOptions.BitcoinAddress(var confirmationSpeed): {
-                // Must stay 1 to match the BitcoinAddress case in Read.
-                stream.WriteInt(1);
+                // Must stay 2 to match the BitcoinAddress case in Read.
+                stream.WriteInt(2);
                 FfiConverterTypeOnchainConfirmationSpeed.INSTANCE.Write(confirmationSpeed, stream);
                 break;
             }
