@@ -10,7 +10,7 @@ using static BTCPayServer.Plugins.Flint.Services.SparkLightningWiringState;
 
 namespace BTCPayServer.Plugins.Flint.Tests;
 
-/// <summary>The Status and Deposits pages and their forms (P2-P6), as the stand-in host serves them.</summary>
+/// <summary>The Status and Deposits pages and their forms, as the stand-in host serves them.</summary>
 [Collection("host")]
 public class SparkControllerTests(HostFixture host)
 {
