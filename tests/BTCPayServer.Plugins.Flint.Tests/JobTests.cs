@@ -23,7 +23,7 @@ public class JobTests(HostFixture host)
     }
 
     [Fact]
-    public void P1_StartRegistersThePluginAndStartsConfiguredWallets()
+    public void StartRegistersThePluginAndStartsConfiguredWallets()
     {
         var services = host.Services;
         Assert.Equal(["USDC", "USDT"], services.GetServices<IPaymentMethodHandler>().OfType<StablecoinPaymentMethodHandler>().Select(h => h.Asset.Symbol));
@@ -40,7 +40,7 @@ public class JobTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P7_CheckoutShowsThePanelAndAPickedNetworkGetsAQuote()
+    public async Task CheckoutShowsThePanelAndAPickedNetworkGetsAQuote()
     {
         var page = await host.CreateClient().GetStringAsync("/i/inv-open?paymentMethodId=USDC-SPARK");
         Assert.Contains("id=\"FlintStablecoinCheckoutTemplate\"", page);
@@ -56,14 +56,14 @@ public class JobTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P7_AChainTheInvoiceDoesNotOfferIsAnError()
+    public async Task AChainTheInvoiceDoesNotOfferIsAnError()
     {
         var data = (await Get("/i/inv-open/status?paymentMethodId=USDC-SPARK"))["flintStablecoin"];
         Assert.Equal("USDC on that network is not offered for this invoice.", (string)(await Quote((string)data["quoteUrl"], "nowhere"))["error"]);
     }
 
     [Fact]
-    public async Task P8_TheCurrentQuoteIsThePaymentLink()
+    public async Task TheCurrentQuoteIsThePaymentLink()
     {
         Assert.Null((string)(await Get("/i/inv-open/status?paymentMethodId=USDT-SPARK"))["paymentLink"]);
         var data = (await Get("/i/inv-open/status?paymentMethodId=USDT-SPARK"))["flintStablecoin"];
@@ -72,7 +72,7 @@ public class JobTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P9_InvoiceDetailsListStablecoinPayments()
+    public async Task InvoiceDetailsListStablecoinPayments()
     {
         var page = await host.CreateClient().GetStringAsync("/invoices/inv-paid");
         Assert.Contains("USDC and USDT payments", page);
@@ -83,7 +83,7 @@ public class JobTests(HostFixture host)
     }
 
     [Fact]
-    public void P10_SdkLogLinesReachTheHostLogScrubbed()
+    public void SdkLogLinesReachTheHostLogScrubbed()
     {
         _ = host.Services;
         var line = host.Logs.Single(l => l.Category == "BTCPayServer.Plugins.Flint.Spark" && l.Message.StartsWith("spark: wallet connected"));

@@ -32,7 +32,7 @@ public class SparkControllerTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P2_StatusShowsTheWalletItsBalanceAndStuckDeposits()
+    public async Task StatusShowsTheWalletItsBalanceAndStuckDeposits()
     {
         World(new string('2', 64) + " 0 100000 6");
         var page = await Get(Store1 + "Status");
@@ -44,7 +44,7 @@ public class SparkControllerTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P3_EnableLightningReplacesAStaleSparkConfigurationAfterConfirming()
+    public async Task EnableLightningReplacesAStaleSparkConfigurationAfterConfirming()
     {
         host.Services.GetRequiredService<StoreRepository>().FindStore("store1").SetPaymentMethodConfig(SparkLightning.PaymentMethodId, new LightningPaymentMethodConfig { ConnectionString = "type=spark;store=store1;wallet=old" });
         Assert.Contains("Pointed at an out-of-date Spark configuration.", await Get(Store1 + "Status"));
@@ -55,7 +55,7 @@ public class SparkControllerTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P4_StablecoinsTurnOffAndOn()
+    public async Task StablecoinsTurnOffAndOn()
     {
         var off = await Post(Store1 + "Stablecoins", ("enabled", "false"));
         Assert.Contains("USDC and USDT are no longer offered at checkout.", off);
@@ -66,7 +66,7 @@ public class SparkControllerTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P5_DepositsShowTheAddressStuckAndMaturingDepositsAndTheFeePolicy()
+    public async Task DepositsShowTheAddressStuckAndMaturingDepositsAndTheFeePolicy()
     {
         World(new string('5', 64) + " 0 100000 6", new string('6', 64) + " 1 30000 1");
         var page = await Get(Store1 + "Deposit");
@@ -78,7 +78,7 @@ public class SparkControllerTests(HostFixture host)
     }
 
     [Fact]
-    public async Task P6_ClaimDepositClaimsAStuckDepositWithinTheManualLimit()
+    public async Task ClaimDepositClaimsAStuckDepositWithinTheManualLimit()
     {
         var txId = new string('7', 64);
         World(txId + " 0 100000 6");
