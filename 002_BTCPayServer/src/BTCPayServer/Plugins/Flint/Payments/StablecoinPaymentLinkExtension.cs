@@ -18,14 +18,14 @@ namespace BTCPayServer.Plugins.Flint.Payments
 
         public string GetPaymentLink(PaymentPrompt prompt, IUrlHelper urlHelper)
         {
-            var d = prompt.Details;
+            var rawDetails = prompt.Details;
             // Details may be absent or stored as a JSON null, and then no link is offered.
-            if (d == null || d.Type == Newtonsoft.Json.Linq.JTokenType.Null)
+            if (rawDetails == null || rawDetails.Type == Newtonsoft.Json.Linq.JTokenType.Null)
                 return null;
             try
             {
                 // Details of any other type become null through the cast, so no link is offered.
-                var details = _handler.ParsePaymentPromptDetails(d) as StablecoinPromptDetails;
+                var details = _handler.ParsePaymentPromptDetails(rawDetails) as StablecoinPromptDetails;
                 var quote = details?.Quote;
                 // The link is given only while the quote is current for this invoice, this prompt
                 // and the store's running wallet tag.

@@ -13,13 +13,13 @@ public sealed class SparkLogBridge : Logger
 
     public SparkLogBridge(ILogger logger) => _logger = logger;
 
-    public void Log(LogEntry l)
+    public void Log(LogEntry entry)
     {
         try
         {
             // The level match ignores case; a null or unknown level becomes Trace instead of being
             // dropped.
-            var level = (l.level?.ToLowerInvariant()) switch
+            var level = (entry.level?.ToLowerInvariant()) switch
             {
                 "error" => LogLevel.Error,
                 "warn" => LogLevel.Warning,
@@ -34,7 +34,7 @@ public sealed class SparkLogBridge : Logger
             if (!_logger.IsEnabled(hostLevel)) return;
 
             // The SDK line goes in as an argument, so its braces aren't read as placeholders.
-            _logger.Log(hostLevel, "spark: {Line}", SparkLogScrubber.Scrub(l.line));
+            _logger.Log(hostLevel, "spark: {Line}", SparkLogScrubber.Scrub(entry.line));
         }
         catch { /* logging must never throw into Rust callbacks */ }
     }
