@@ -13,7 +13,7 @@ public class HostData
     public Dictionary<string, decimal> Rates { get; private set; } = new();
     public HostUser User { get; private set; }
 
-    private class File
+    private class DataFile
     {
         public Dictionary<string, decimal> Rates { get; set; } = new();
         public List<StoreData> Stores { get; set; } = new();
@@ -23,7 +23,7 @@ public class HostData
 
     public static HostData Load(string path)
     {
-        var file = JsonConvert.DeserializeObject<File>(System.IO.File.ReadAllText(path));
+        var file = JsonConvert.DeserializeObject<DataFile>(File.ReadAllText(path));
         var data = new HostData { Rates = file.Rates, User = file.User };
         file.Stores.ForEach(data.Stores.Add);
         file.Invoices.ForEach(data.Invoices.Add);
