@@ -81,8 +81,8 @@ namespace BTCPayServer.Plugins.Flint.Payments
             var tag = RunningWalletTag(storeId);
             var route = (await Routes(client)).FirstOrDefault(r => r.Chain == chain) ??
                         throw new StablecoinQuoteException("This network cannot take the payment right now. Try another.");
-            var (quoteId, quote) = await client.FetchCrossChainReceiveQuoteAsync(route, StablecoinAmounts.ToBaseUnits(due, (int)route.Decimals));
-            var amount = StablecoinAmounts.Format(quote.DepositAmount, (int)route.Decimals);
+            var (quoteId, quote) = await client.FetchCrossChainReceiveQuoteAsync(route, StablecoinAmounts.ToBaseUnits(due, route.Decimals));
+            var amount = StablecoinAmounts.Format(quote.DepositAmount, route.Decimals);
             details.Quote = new StablecoinActiveQuote
             {
                 QuoteId = quoteId,

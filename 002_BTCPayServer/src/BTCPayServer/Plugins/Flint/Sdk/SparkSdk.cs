@@ -70,7 +70,7 @@ public sealed class SparkSdk : ISparkSdkClient
         {
             var bitcoin = pair.acceptedAssets.FirstOrDefault(a => a.asset is SparkAsset.Bitcoin);
             return new SparkCrossChainReceiveRoute(
-                (SparkCrossChainProvider)(int)pair.provider,
+                (SparkCrossChainProvider)pair.provider,
                 pair.chain,
                 pair.chainId ?? string.Empty,
                 pair.asset,

@@ -9,13 +9,13 @@ namespace BTCPayServer.Plugins.Flint.Services;
 /// </summary>
 public static class StablecoinAmounts
 {
-    public static string Format(BigInteger baseUnits, int decimals)
-        => SparkSendAmount.FormatBaseUnits(baseUnits, (uint)decimals);
+    public static string Format(BigInteger baseUnits, uint decimals)
+        => SparkSendAmount.FormatBaseUnits(baseUnits, decimals);
 
     /// <summary>
     /// Rounded up, so that what is asked for never falls short of the amount.
     /// </summary>
-    public static BigInteger ToBaseUnits(decimal amount, int decimals)
+    public static BigInteger ToBaseUnits(decimal amount, uint decimals)
     {
         for (var i = 0; i < decimals; i++)
             amount *= 10m;
