@@ -234,7 +234,7 @@ using Microsoft.AspNetCore.Razor.TagHelpers;
                             // decimals, whatever the asset is, and the asset code is appended.
                             received = string.Equals(row.Details.DestinationAsset, "BTC", StringComparison.OrdinalIgnoreCase) 
                                 ? deliveredAmount.ToString("N0", CultureInfo.InvariantCulture) + " sats"
-                                : StablecoinAmounts.Format(deliveredAmount, 6) + " " + row.Details.DestinationAsset;
+                                : StablecoinAmounts.Format(deliveredAmount, StablecoinPaymentMethodHandler.Divisibility) + " " + row.Details.DestinationAsset;
                         }
 
 #line default
@@ -343,7 +343,7 @@ WriteLiteral(row.Details.ExternalTxHash);
                                                                      // decimals. It is independent of the "Received as"
                                                                      // column, which reflects the converted destination
                                                                      // asset.
-                                                                     Write(DisplayFormatter.Currency(row.Payment.Value, row.Asset.Symbol, DisplayFormatter.CurrencyFormat.Code, 6));
+                                                                     Write(DisplayFormatter.Currency(row.Payment.Value, row.Asset.Symbol, DisplayFormatter.CurrencyFormat.Code, StablecoinPaymentMethodHandler.Divisibility));
 
 #line default
 #line hidden
