@@ -1,5 +1,5 @@
-// Stand-in for BTCPayServer host namespaces that the plug-in's views import but whose types it never uses:
-// each holds one empty marker so that the `using` directives compile.
+// Stand-in for BTCPayServer host namespaces that the plug-in's views import: BTCPayServer.Client holds the one
+// policy the plug-in names; each of the others holds one empty marker so that the `using` directives compile.
 namespace BTCPayServer.Client { public static class Policies { public const string CanModifyStoreSettings = "btcpay.store.canmodifystoresettings"; } }
 namespace BTCPayServer.Models.LightningNodeViewModels { public static class NamespaceMarker { } }
 namespace BTCPayServer.Lightning { public static class NamespaceMarker { } }
