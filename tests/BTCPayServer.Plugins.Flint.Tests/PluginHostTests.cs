@@ -10,9 +10,9 @@ using Newtonsoft.Json.Linq;
 
 namespace BTCPayServer.Plugins.Flint.Tests;
 
-/// <summary>One test per job, through the stand-in host that loads the plug-in (data.json beside it).</summary>
+/// <summary>The plug-in's start, checkout, payment link, invoice details and SDK log, through the stand-in host that loads the plug-in (data.json beside it).</summary>
 [Collection("host")]
-public class JobTests(HostFixture host)
+public class PluginHostTests(HostFixture host)
 {
     private async Task<JObject> Get(string url) => JObject.Parse(await host.CreateClient().GetStringAsync(url));
 
