@@ -77,25 +77,25 @@ static FILE *wallet_file(const Wallet *w, const char *name, const char *mode) {
 }
 
 static World world_read(const Wallet *w) {
-    World o = { 0 };
+    World world = { 0 };
     char line[512], word[16];
     Deposit d;
     unsigned long long a, b, c, e, f;
     FILE *in = wallet_file(w, "world.txt", "r");
     while (in && fgets(line, sizeof line, in)) {
         if (sscanf(line, "%15s", word) != 1 || word[0] == '#') continue;
-        if (!strcmp(word, "balance") && sscanf(line, "%*s %llu", &a) == 1) o.balance = a;
+        if (!strcmp(word, "balance") && sscanf(line, "%*s %llu", &a) == 1) world.balance = a;
         if (!strcmp(word, "fees") && sscanf(line, "%*s %llu %llu %llu %llu %llu", &a, &b, &c, &e, &f) == 5)
-            o.has_fees = 1, o.fees[0] = a, o.fees[1] = b, o.fees[2] = c, o.fees[3] = e, o.fees[4] = f;
-        if (!strcmp(word, "stable") && sscanf(line, "%*s %llu %llu", &a, &b) == 2) o.stable = a, o.stable_dec = (unsigned)b;
+            world.has_fees = 1, world.fees[0] = a, world.fees[1] = b, world.fees[2] = c, world.fees[3] = e, world.fees[4] = f;
+        if (!strcmp(word, "stable") && sscanf(line, "%*s %llu %llu", &a, &b) == 2) world.stable = a, world.stable_dec = (unsigned)b;
         if (!strcmp(word, "deposit") && sscanf(line, "%*s %79s %u %llu %u", d.txid, &d.vout, &a, &d.conf) == 4) {
             d.amount = a;
-            o.deps = realloc(o.deps, (o.ndeps + 1) * sizeof d);
-            o.deps[o.ndeps++] = d;
+            world.deps = realloc(world.deps, (world.ndeps + 1) * sizeof d);
+            world.deps[world.ndeps++] = d;
         }
     }
     if (in) fclose(in);
-    return o;
+    return world;
 }
 
 /* The wallet's last record of a deposit (claimed, or refused with what it needed), if any. */
@@ -119,18 +119,18 @@ static int record_find(const Wallet *w, const char *txid, uint32_t vout, Record 
     return found;
 }
 
-static uint64_t limit_sats(int kind, uint64_t value, const World *o) {
+static uint64_t limit_sats(int kind, uint64_t value, const World *world) {
     switch (kind) {
     case LIMIT_FIXED: return value;
     case LIMIT_RATE: return value * CLAIM_VBYTES;
-    case LIMIT_RECOMMENDED: return (o->fees[1] + value) * CLAIM_VBYTES;
+    case LIMIT_RECOMMENDED: return (world->fees[1] + value) * CLAIM_VBYTES;
     default: return CLAIM_VBYTES;
     }
 }
 
 /* Claims the deposit if its fee is within limit; otherwise records what it needed. */
-static int try_claim(const Wallet *w, const Deposit *d, const World *o, uint64_t limit) {
-    uint64_t rate = o->fees[0], fee = rate * CLAIM_VBYTES;
+static int try_claim(const Wallet *w, const Deposit *d, const World *world, uint64_t limit) {
+    uint64_t rate = world->fees[0], fee = rate * CLAIM_VBYTES;
     int ok = fee <= limit && fee <= d->amount;
     FILE *out = wallet_file(w, "wallet.txt", "a");
     if (out) {
@@ -146,12 +146,12 @@ static int try_claim(const Wallet *w, const Deposit *d, const World *o, uint64_t
 
 /* Reads the world and claims each newly confirmed deposit once, as the wallet does in the background. */
 static World wallet_sync(const Wallet *w) {
-    World o = world_read(w);
+    World world = world_read(w);
     Record r;
-    for (size_t i = 0; i < o.ndeps && o.has_fees; i++)
-        if (o.deps[i].conf >= CONFIRMATIONS && !record_find(w, o.deps[i].txid, o.deps[i].vout, &r))
-            try_claim(w, &o.deps[i], &o, limit_sats(w->limit_kind, w->limit, &o));
-    return o;
+    for (size_t i = 0; i < world.ndeps && world.has_fees; i++)
+        if (world.deps[i].conf >= CONFIRMATIONS && !record_find(w, world.deps[i].txid, world.deps[i].vout, &r))
+            try_claim(w, &world.deps[i], &world, limit_sats(w->limit_kind, w->limit, &world));
+    return world;
 }
 
 static const char bech32[] = "qpzry9x8gf2tvdw0s3jn54khce6mua7l";
@@ -163,9 +163,9 @@ static void wallet_address(const Wallet *w, char out[64]) {
     out[n] = 0;
 }
 
-static const Deposit *deposit_find(const World *o, Str txid, uint32_t vout) {
-    for (size_t i = 0; i < o->ndeps; i++)
-        if (str_is(txid, o->deps[i].txid) && o->deps[i].vout == vout) return &o->deps[i];
+static const Deposit *deposit_find(const World *world, Str txid, uint32_t vout) {
+    for (size_t i = 0; i < world->ndeps; i++)
+        if (str_is(txid, world->deps[i].txid) && world->deps[i].vout == vout) return &world->deps[i];
     return NULL;
 }
 
@@ -184,27 +184,27 @@ static const u128 recv_min = 1000000, recv_max = 100000000000ULL;
 
 enum { M_BALANCE, M_STABLE, M_DEPOSITS, M_CLAIM, M_FEES, M_ADDRESS, M_ROUTES, M_RECEIVE, M_DISCONNECT };
 
-/* Writes the answer to out (or *small for a number), or returns the SdkError variant and its reason. */
-static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint32_t vout, Writer *out, uint64_t *small, char *why) {
+/* Writes the answer to out (or *word for a number), or returns the SdkError variant and its reason. */
+static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint32_t vout, Writer *out, uint64_t *word, char *why) {
     if (w->obj != ptr) return refuse(why, SDK_GENERIC, "the wallet in %s is disconnected", w->dir);
-    World o = wallet_sync(w);
+    World world = wallet_sync(w);
     Record rec;
     char addr[64], text[200];
     int rc = 0;
     if (m == M_BALANCE) {
-        *small = o.balance;
-        for (size_t i = 0; i < o.ndeps; i++)
-            if (record_find(w, o.deps[i].txid, o.deps[i].vout, &rec) && rec.claimed) *small += rec.amount - rec.fee;
+        *word = world.balance;
+        for (size_t i = 0; i < world.ndeps; i++)
+            if (record_find(w, world.deps[i].txid, world.deps[i].vout, &rec) && rec.claimed) *word += rec.amount - rec.fee;
     } else if (m == M_STABLE) {
         put_be(out, w->active_label ? 1 : 2, 4);
         if (w->active_label) put_str(out, w->active_label);
-        put_be(out, o.stable, 16);
-        put_be(out, o.stable_dec, 1);
+        put_be(out, world.stable, 16);
+        put_be(out, world.stable_dec, 1);
     } else if (m == M_DEPOSITS) {
         Writer items = { 0 };
         uint32_t n = 0;
-        for (size_t i = 0; i < o.ndeps; i++) {
-            const Deposit *d = &o.deps[i];
+        for (size_t i = 0; i < world.ndeps; i++) {
+            const Deposit *d = &world.deps[i];
             int known = record_find(w, d->txid, d->vout, &rec);
             if (known && rec.claimed) continue;
             n++;
@@ -225,13 +225,13 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         free(items.data);
     } else if (m == M_CLAIM) {
         Str txid = { (const char *)a->p, (uint32_t)a->len };
-        const Deposit *d = a->bad ? NULL : deposit_find(&o, txid, vout);
+        const Deposit *d = a->bad ? NULL : deposit_find(&world, txid, vout);
         int known = d && record_find(w, d->txid, d->vout, &rec);
-        uint64_t limit = limit_sats(w->limit_kind, w->limit, &o), fee = o.fees[0] * CLAIM_VBYTES;
+        uint64_t limit = limit_sats(w->limit_kind, w->limit, &world), fee = world.fees[0] * CLAIM_VBYTES;
         if (get_be(b, 1)) {
             int kind = (int)get_be(b, 4);
             uint64_t value = (uint64_t)get_be(b, 8);
-            limit = limit_sats(kind, value, &o);
+            limit = limit_sats(kind, value, &world);
             if (d && get_be(b, 1)) {
                 uint64_t share = d->amount * (uint64_t)get_be(b, 4) / 1000000;
                 if (share < limit) limit = share;
@@ -240,11 +240,11 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         if (a->bad || b->bad) rc = refuse(why, SDK_INVALID_INPUT, "malformed request");
         else if (!d) rc = refuse(why, SDK_GENERIC, "no deposit %.*s:%u to this wallet", (int)txid.n, txid.s, vout);
         else if (known && rec.claimed) rc = refuse(why, SDK_INVALID_INPUT, "deposit %s:%u is already claimed", d->txid, vout);
-        else if (!o.has_fees) rc = refuse(why, SDK_GENERIC, "no fee estimates available");
+        else if (!world.has_fees) rc = refuse(why, SDK_GENERIC, "no fee estimates available");
         else if (d->conf < CONFIRMATIONS) {
             put_be(out, 3, 4);
             put_be(out, 2, 4);
-        } else if (try_claim(w, d, &o, limit)) {
+        } else if (try_claim(w, d, &world, limit)) {
             put_be(out, 1, 4);
         } else {
             put_be(out, 3, 4);
@@ -253,8 +253,8 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
             put_be(out, limit, 8);
         }
     } else if (m == M_FEES) {
-        if (!o.has_fees) rc = refuse(why, SDK_GENERIC, "no fee estimates available");
-        for (int i = 0; i < 5 && !rc; i++) put_be(out, o.fees[i], 8);
+        if (!world.has_fees) rc = refuse(why, SDK_GENERIC, "no fee estimates available");
+        for (int i = 0; i < 5 && !rc; i++) put_be(out, world.fees[i], 8);
     } else if (m == M_ADDRESS) {
         char line[64];
         unsigned long long issued = 0;
@@ -264,7 +264,7 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         wallet_address(w, addr);
         put_str(out, addr);
         put_be(out, issued, 8);
-        put_be(out, o.ndeps > 0, 1);
+        put_be(out, world.ndeps > 0, 1);
     } else if (m == M_ROUTES) {
         int tag = (int)get_be(a, 4);
         Str contract = { NULL, 0 };
@@ -328,7 +328,7 @@ static int wallet_answer(Wallet *w, void *ptr, int m, Reader *a, Reader *b, uint
         w->obj = NULL;
         wlog("info", "wallet in %s disconnected", w->dir);
     }
-    free(o.deps);
+    free(world.deps);
     return rc;
 }
 
@@ -337,7 +337,7 @@ static void *wallet_call(void *ptr, int m, RustBuffer a, RustBuffer b, uint32_t 
     Reader ra = { a.data, a.len, 0, 0 }, rb = { b.data, b.len, 0, 0 };
     Writer out = { 0 };
     RustCallStatus status = { 0 };
-    uint64_t small = 0;
+    uint64_t word = 0;
     char why[200];
     int tag = 0;
     pthread_mutex_lock(&wallet_lock);
@@ -345,7 +345,7 @@ static void *wallet_call(void *ptr, int m, RustBuffer a, RustBuffer b, uint32_t 
     Object *obj = object_at(ptr, K_WALLET);
     Wallet *w = obj ? wallets[obj->handle] : NULL;
     pthread_mutex_unlock(&lock);
-    if (w) tag = wallet_answer(w, ptr, m, &ra, &rb, vout, &out, &small, why);
+    if (w) tag = wallet_answer(w, ptr, m, &ra, &rb, vout, &out, &word, why);
     else set_unexpected(&status, "unknown object");
     pthread_mutex_unlock(&wallet_lock);
     free(a.data);
@@ -353,7 +353,7 @@ static void *wallet_call(void *ptr, int m, RustBuffer a, RustBuffer b, uint32_t 
     if (tag) set_sdk_error(&status, tag, why);
     if (status.code || m == M_BALANCE) free(out.data);
     Future *f = future_new(w ? ptr : NULL, K_WALLET);
-    future_finish(f, status.code || m == M_BALANCE ? no_value : writer_buffer(&out), small, status);
+    future_finish(f, status.code || m == M_BALANCE ? no_value : writer_buffer(&out), word, status);
     return f;
 }
 
