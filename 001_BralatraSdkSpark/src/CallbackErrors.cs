@@ -49,7 +49,7 @@ namespace Bralatra.Sdk.Spark {
     }
 }
 
-// bralatra_sdk_spark.3.cs names these namespaces in its usings; only uniffi.bralatra_sdk_common
+// SessionStore.cs names these namespaces in its usings; only uniffi.bralatra_sdk_common
 // holds anything.
 namespace Uniffi.FfiConverters {
 }
