@@ -455,7 +455,7 @@ namespace Bralatra.Sdk.Spark {
         /// Carries one SignPsbt callback from the native side until the .NET result is sent back
         /// through uniffiFutureCallback.
         /// </summary>
-        private sealed class BackgroundTaskParams1
+        private sealed class SignPsbtContext
         {
             public CpfpSigner uniffiObject;
             public RustBuffer psbtBytes;
@@ -463,7 +463,7 @@ namespace Bralatra.Sdk.Spark {
             public ulong uniffiCallbackData;
             public CancellationTokenSource cts;
 
-            internal async Task WorkFunc()
+            internal async Task InvokeAsync()
             {
                 _UniFFILib.UniffiForeignFutureStructRustBuffer result = new _UniFFILib.UniffiForeignFutureStructRustBuffer() {
                     

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 namespace Bralatra.Sdk.Spark;
 
 public interface Logger {
-    void Log(LogEntry l);
+    void Log(LogEntry entry);
 }
 
 public record LogEntry (
@@ -71,9 +71,9 @@ class FfiConverterTypeLogger: FfiConverter<Logger, IntPtr> {
 internal class UniffiCallbackInterfaceLogger {
     // Log: UniffiCallbackInterfaceLoggerMethod0. Synchronous, like IsRemote: it runs on the native
     // caller's thread and returns when the logger has taken the line.
-    private static void Log(ulong uniffiHandle, RustBuffer l, IntPtr uniffiOutReturn, ref UniffiRustCallStatus _uniffi_out_err) {
+    private static void Log(ulong uniffiHandle, RustBuffer entry, IntPtr uniffiOutReturn, ref UniffiRustCallStatus _uniffi_out_err) {
         if (FfiConverterTypeLogger.INSTANCE.handleMap.TryGet(uniffiHandle, out var uniffiObject)) {
-            uniffiObject.Log(FfiConverterTypeLogEntry.INSTANCE.Lift(l));
+            uniffiObject.Log(FfiConverterTypeLogEntry.INSTANCE.Lift(entry));
             return;
         }
         throw new InternalException($"No callback in handlemap '{uniffiHandle}'");

@@ -122,8 +122,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.DerivePublicKey(FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypePublicKeyBytes.INSTANCE.Lower(l);
+                var result = await uniffiObject.DerivePublicKey(FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypePublicKeyBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -156,8 +156,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.SignEcdsa(FfiConverterTypeMessageBytes.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(l);
+                var result = await uniffiObject.SignEcdsa(FfiConverterTypeMessageBytes.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -190,8 +190,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.SignEcdsaRecoverable(FfiConverterTypeMessageBytes.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypeRecoverableEcdsaSignatureBytes.INSTANCE.Lower(l);
+                var result = await uniffiObject.SignEcdsaRecoverable(FfiConverterTypeMessageBytes.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypeRecoverableEcdsaSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -224,8 +224,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.EncryptEcies(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterByteArray.INSTANCE.Lower(l);
+                var result = await uniffiObject.EncryptEcies(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterByteArray.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -258,8 +258,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.DecryptEcies(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterByteArray.INSTANCE.Lower(l);
+                var result = await uniffiObject.DecryptEcies(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterByteArray.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -292,8 +292,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.SignHashSchnorr(FfiConverterByteArray.INSTANCE.Lift(hash), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypeSchnorrSignatureBytes.INSTANCE.Lower(l);
+                var result = await uniffiObject.SignHashSchnorr(FfiConverterByteArray.INSTANCE.Lift(hash), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypeSchnorrSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -326,8 +326,8 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.HmacSha256(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypeHashedMessageBytes.INSTANCE.Lower(l);
+                var result = await uniffiObject.HmacSha256(FfiConverterByteArray.INSTANCE.Lift(message), FfiConverterString.INSTANCE.Lift(path)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypeHashedMessageBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
@@ -368,8 +368,8 @@ internal partial class UniffiCallbackInterfaceExternalSigningSigner {
 
 partial class UniffiCallbackInterfaceCpfpSigner {
     private static void SignPsbt(ulong uniffiHandle, RustBuffer psbtBytes, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new BackgroundTaskParams1 { uniffiObject = FfiConverterTypeCpfpSigner.INSTANCE.handleMap.Get(uniffiHandle), psbtBytes = psbtBytes,
-            uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.WorkFunc();
+        var task = new SignPsbtContext { uniffiObject = FfiConverterTypeCpfpSigner.INSTANCE.handleMap.Get(uniffiHandle), psbtBytes = psbtBytes,
+            uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 }
 
@@ -390,8 +390,8 @@ partial class UniffiCallbackInterfaceSessionStore {
             var ret = new _UniFFILib.UniffiForeignFutureStructRustBuffer();
             ret.callStatus = new UniffiRustCallStatus();
             try {
-                var l = await uniffiObject.GetSession(FfiConverterString.INSTANCE.Lift(serviceIdentityKey)).WaitAsync(cts.Token);
-                ret.returnValue = FfiConverterTypeSession.INSTANCE.Lower(l);
+                var result = await uniffiObject.GetSession(FfiConverterString.INSTANCE.Lift(serviceIdentityKey)).WaitAsync(cts.Token);
+                ret.returnValue = FfiConverterTypeSession.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SessionStoreException e) {
                 ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;

@@ -119,11 +119,11 @@ internal partial class UniffiCallbackInterfaceExternalSigningSigner {
             // error instead of being thrown across the boundary.
             try
             {
-                global::Bralatra.Sdk.Spark.PublicKeyBytes l = await uniffiObject.DerivePublicKey(
+                global::Bralatra.Sdk.Spark.PublicKeyBytes result = await uniffiObject.DerivePublicKey(
                             FfiConverterString.INSTANCE.Lift(path)
                             ).WaitAsync(cts.Token);
                         
-                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypePublicKeyBytes.INSTANCE.Lower(l);
+                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypePublicKeyBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             }
             catch (global::Bralatra.Sdk.Spark.SignerException e)
@@ -178,12 +178,12 @@ internal partial class UniffiCallbackInterfaceExternalSigningSigner {
             ret.callStatus = new UniffiRustCallStatus();
             try
             {
-                global::Bralatra.Sdk.Spark.EcdsaSignatureBytes l = await uniffiObject.SignEcdsa(
+                global::Bralatra.Sdk.Spark.EcdsaSignatureBytes result = await uniffiObject.SignEcdsa(
                             FfiConverterTypeMessageBytes.INSTANCE.Lift(message),
                             FfiConverterString.INSTANCE.Lift(path)
                             ).WaitAsync(cts.Token);
                         
-                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(l);
+                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             }
             catch (global::Bralatra.Sdk.Spark.SignerException e)
@@ -230,12 +230,12 @@ internal partial class UniffiCallbackInterfaceExternalSigningSigner {
             ret.callStatus = new UniffiRustCallStatus();
             try
             {
-                global::Bralatra.Sdk.Spark.RecoverableEcdsaSignatureBytes l = await uniffiObject.SignEcdsaRecoverable(
+                global::Bralatra.Sdk.Spark.RecoverableEcdsaSignatureBytes result = await uniffiObject.SignEcdsaRecoverable(
                             FfiConverterTypeMessageBytes.INSTANCE.Lift(message),
                             FfiConverterString.INSTANCE.Lift(path)
                             ).WaitAsync(cts.Token);
                         
-                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeRecoverableEcdsaSignatureBytes.INSTANCE.Lower(l);
+                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeRecoverableEcdsaSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             }
             catch (global::Bralatra.Sdk.Spark.SignerException e)
@@ -282,12 +282,12 @@ internal partial class UniffiCallbackInterfaceExternalSigningSigner {
             ret.callStatus = new UniffiRustCallStatus();
             try
             {
-                global::Bralatra.Sdk.Spark.SchnorrSignatureBytes l = await uniffiObject.SignHashSchnorr(
+                global::Bralatra.Sdk.Spark.SchnorrSignatureBytes result = await uniffiObject.SignHashSchnorr(
                             FfiConverterByteArray.INSTANCE.Lift(hash),
                             FfiConverterString.INSTANCE.Lift(path)
                             ).WaitAsync(cts.Token);
                         
-                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeSchnorrSignatureBytes.INSTANCE.Lower(l);
+                ret.returnValue = global::Bralatra.Sdk.Spark.FfiConverterTypeSchnorrSignatureBytes.INSTANCE.Lower(result);
                 ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             }
             catch (global::Bralatra.Sdk.Spark.SignerException e)

@@ -158,7 +158,7 @@ class _UniFFILib {
     public delegate void UniffiCallbackInterfaceSessionStoreMethod1(ulong uniffiHandle, RustBuffer serviceIdentityKey, RustBuffer session, IntPtr uniffiFutureCallback, ulong uniffiCallbackData);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public delegate void UniffiCallbackInterfaceLoggerMethod0(ulong uniffiHandle, RustBuffer l, IntPtr uniffiOutReturn, ref UniffiRustCallStatus _uniffi_out_err);
+    public delegate void UniffiCallbackInterfaceLoggerMethod0(ulong uniffiHandle, RustBuffer entry, IntPtr uniffiOutReturn, ref UniffiRustCallStatus _uniffi_out_err);
 
     // The native layout: one function pointer per method, in method order, then uniffiFree.
     [StructLayout(LayoutKind.Sequential)]
