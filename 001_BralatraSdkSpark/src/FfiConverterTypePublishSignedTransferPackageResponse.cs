@@ -41,13 +41,13 @@ namespace Bralatra.Sdk.Spark
                     // The 4 is the width of the int tag, and this variant has no payload.
                     return 4;
 
-                case PublishSignedTransferPackageResponse.PaymentSent payment:
+                case PublishSignedTransferPackageResponse.PaymentSent paymentSent:
                     return 4
-                        + FfiConverterTypePayment.INSTANCE.AllocationSize(payment.payment);
+                        + FfiConverterTypePayment.INSTANCE.AllocationSize(paymentSent.payment);
 
-                case PublishSignedTransferPackageResponse.PaymentsSent payments:
+                case PublishSignedTransferPackageResponse.PaymentsSent paymentsSent:
                     return 4
-                        + FfiConverterSequenceTypePayment.INSTANCE.AllocationSize(payments.payments);
+                        + FfiConverterSequenceTypePayment.INSTANCE.AllocationSize(paymentsSent.payments);
 
                 default:
                     throw new InternalException(String.Format("invalid enum value '{0}' in FfiConverterTypePublishSignedTransferPackageResponse.AllocationSize()", value));

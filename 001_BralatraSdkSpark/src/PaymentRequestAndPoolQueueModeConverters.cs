@@ -41,15 +41,15 @@ namespace Bralatra.Sdk.Spark
         public override int AllocationSize(PaymentRequest value)
         {
             switch(value) {
-                case PaymentRequest.Input x:
+                case PaymentRequest.Input input:
                     return 4
-                        + FfiConverterString.INSTANCE.AllocationSize(x.input);
-                case PaymentRequest.CrossChain x:
+                        + FfiConverterString.INSTANCE.AllocationSize(input.input);
+                case PaymentRequest.CrossChain crossChain:
                     return 4
-                        + FfiConverterString.INSTANCE.AllocationSize(x.address)
-                        + FfiConverterTypeCrossChainRoutePair.INSTANCE.AllocationSize(x.route)
-                        + FfiConverterOptionalUInt32.INSTANCE.AllocationSize(x.maxSlippageBps)
-                        + FfiConverterOptionalUInt32.INSTANCE.AllocationSize(x.targetOverpayBps);
+                        + FfiConverterString.INSTANCE.AllocationSize(crossChain.address)
+                        + FfiConverterTypeCrossChainRoutePair.INSTANCE.AllocationSize(crossChain.route)
+                        + FfiConverterOptionalUInt32.INSTANCE.AllocationSize(crossChain.maxSlippageBps)
+                        + FfiConverterOptionalUInt32.INSTANCE.AllocationSize(crossChain.targetOverpayBps);
                 // A null value matches no type pattern and also lands here.
                 default:
                     throw new InternalException(String.Format(
@@ -60,16 +60,16 @@ namespace Bralatra.Sdk.Spark
         public override void Write(PaymentRequest value, BigEndianStream stream)
         {
             switch(value) {
-                case PaymentRequest.Input x:
+                case PaymentRequest.Input input:
                     stream.WriteInt(1);
-                    FfiConverterString.INSTANCE.Write(x.input, stream);
+                    FfiConverterString.INSTANCE.Write(input.input, stream);
                     break;
-                case PaymentRequest.CrossChain x:
+                case PaymentRequest.CrossChain crossChain:
                     stream.WriteInt(2);
-                    FfiConverterString.INSTANCE.Write(x.address, stream);
-                    FfiConverterTypeCrossChainRoutePair.INSTANCE.Write(x.route, stream);
-                    FfiConverterOptionalUInt32.INSTANCE.Write(x.maxSlippageBps, stream);
-                    FfiConverterOptionalUInt32.INSTANCE.Write(x.targetOverpayBps, stream);
+                    FfiConverterString.INSTANCE.Write(crossChain.address, stream);
+                    FfiConverterTypeCrossChainRoutePair.INSTANCE.Write(crossChain.route, stream);
+                    FfiConverterOptionalUInt32.INSTANCE.Write(crossChain.maxSlippageBps, stream);
+                    FfiConverterOptionalUInt32.INSTANCE.Write(crossChain.targetOverpayBps, stream);
                     break;
                 default:
                     throw new InternalException(String.Format(

@@ -164,14 +164,14 @@ internal class FfiConverterTypeMaxOnchainFee: FfiConverterRustBuffer<MaxOnchainF
     }
 
     public override void Write(MaxOnchainFee value, BigEndianStream stream) {
-        var (tag, amount) = value switch {
+        var (tag, payload) = value switch {
             MaxOnchainFee.Fixed v => (1, v.amount),
             MaxOnchainFee.Rate v => (2, v.satPerVbyte),
             MaxOnchainFee.NetworkRecommended v => (3, v.leewaySatPerVbyte),
             _ => throw new InternalException($"invalid enum value '{value}' in FfiConverterTypeMaxOnchainFee.Write()"),
         };
         stream.WriteInt(tag);
-        FfiConverterUInt64.INSTANCE.Write(amount, stream);
+        FfiConverterUInt64.INSTANCE.Write(payload, stream);
     }
 }
 

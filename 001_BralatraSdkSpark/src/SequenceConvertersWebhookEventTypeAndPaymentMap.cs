@@ -70,9 +70,9 @@ internal class FfiConverterDictionaryStringSequenceTypePayment: FfiConverterRust
         }
         var allocationKeySizeFn = FfiConverterString.INSTANCE.AllocationSize;
 
-        var allocationKValueSizeFn = FfiConverterSequenceTypePayment.INSTANCE.AllocationSize;
+        var allocationValueSizeFn = FfiConverterSequenceTypePayment.INSTANCE.AllocationSize;
         var sizeForMap = value.Sum(item =>
-            allocationKeySizeFn(item.Key) + allocationKValueSizeFn(item.Value)
+            allocationKeySizeFn(item.Key) + allocationValueSizeFn(item.Value)
         );
         
         return sizeForLength + sizeForMap;
