@@ -37,7 +37,7 @@ namespace Bralatra.Sdk.Spark {
         /// </summary>
         public virtual bool Equals(CrossChainProviderContext? other) {
             return ReferenceEquals(this, other) ||
-            ((object)this).GetType() == (other as object)?.GetType();
+            GetType() == other?.GetType();
         }
 
         public override int GetHashCode() {
@@ -292,7 +292,7 @@ namespace Bralatra.Sdk.Spark {
         /// </summary>
         public virtual bool Equals(CrossChainRouteFilter? other) {
             return ReferenceEquals(this, other) ||
-            ((object)this).GetType() == (other as object)?.GetType();
+            GetType() == other?.GetType();
         }
 
         public override int GetHashCode() {

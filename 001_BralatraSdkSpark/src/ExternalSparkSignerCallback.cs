@@ -121,14 +121,14 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // answer. returnValue is set before code, so SUCCESS is only recorded after
                 // lowering succeeds.
                 ret.returnValue = FfiConverterTypePublicKeyBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
                 // For unexpected exceptions, only the message text crosses the boundary. The
                 // exception type, inner exceptions and stack trace are dropped.
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 // If the message cannot be lowered, error_buf keeps its zeroed value. The code
                 // stays UNEXPECTED_ERROR and the completion call still runs.
                 try {
@@ -170,12 +170,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // use their matching Prepared* converters, and each must match the type the native
                 // side expects for that method.
                 ret.returnValue = FfiConverterTypeExternalPreparedClaim.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -205,12 +205,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // The result converter must match the method: a lightning receive request returns
                 // a prepared lightning receive.
                 ret.returnValue = FfiConverterTypeExternalPreparedLightningReceive.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -240,12 +240,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Static deposit preparation returns its own prepared type, separate from the
                 // static deposit claim below.
                 ret.returnValue = FfiConverterTypeExternalPreparedStaticDeposit.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -275,12 +275,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Starting a refund returns a "started" value, not a signature. The signature is
                 // produced later by SignStaticDepositRefund.
                 ret.returnValue = FfiConverterTypeExternalStartedStaticDepositRefund.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -310,12 +310,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Both this call and SignWatchtowerExitRecovery return a FROST signature, so they
                 // share one converter.
                 ret.returnValue = FfiConverterTypeExternalFrostSignature.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -345,12 +345,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // This is the start step of exit recovery. Its result type is separate from the
                 // FROST signature that SignWatchtowerExitRecovery returns.
                 ret.returnValue = FfiConverterTypeExternalStartedWatchtowerExitRecovery.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -378,12 +378,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                     FfiConverterTypeExternalSignWatchtowerExitRecoveryRequest.INSTANCE.Lift(request)
                 ).WaitAsync(cts.Token);
                 ret.returnValue = FfiConverterTypeExternalFrostSignature.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -412,12 +412,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 ).WaitAsync(cts.Token);
                 // The signed invoice is lowered as a structured value, not as raw signature bytes.
                 ret.returnValue = FfiConverterTypeExternalSignedSparkInvoice.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -447,12 +447,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Token transaction preparation returns its own prepared type. The lowering
                 // follows the same try and status rules as the other tasks.
                 ret.returnValue = FfiConverterTypeExternalPreparedTokenTransaction.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -482,12 +482,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // The static deposit claim has request and result types that are separate from
                 // PrepareStaticDeposit, so the two converters must not be swapped.
                 ret.returnValue = FfiConverterTypeExternalPreparedStaticDepositClaim.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -600,12 +600,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Leaf keys and the identity key share the public-key converter, so all of them
                 // cross the boundary in the same byte format.
                 ret.returnValue = FfiConverterTypePublicKeyBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -637,12 +637,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                     FfiConverterUInt32.INSTANCE.Lift(index)
                 ).WaitAsync(cts.Token);
                 ret.returnValue = FfiConverterTypePublicKeyBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -676,12 +676,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // Authentication challenges and messages are answered with ECDSA signature bytes.
                 // Leaf refund spends use Schnorr signature bytes instead.
                 ret.returnValue = FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -712,12 +712,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                     FfiConverterByteArray.INSTANCE.Lift(message)
                 ).WaitAsync(cts.Token);
                 ret.returnValue = FfiConverterTypeEcdsaSignatureBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -752,12 +752,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 ).WaitAsync(cts.Token);
                 // This is the only method here that returns Schnorr signature bytes.
                 ret.returnValue = FfiConverterTypeSchnorrSignatureBytes.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -791,12 +791,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // The share results are lowered as one sequence, so the native side receives them
                 // all in one buffer or gets no result.
                 ret.returnValue = FfiConverterSequenceTypeExternalFrostShareResult.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);
@@ -830,12 +830,12 @@ internal partial class UniffiCallbackInterfaceExternalSparkSigner {
                 // failure therefore reports UNEXPECTED_ERROR and never a success with an empty
                 // value.
                 ret.returnValue = FfiConverterTypeExternalPreparedTransfer.INSTANCE.Lower(result);
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.SUCCESS;
+                ret.callStatus.code = UniffiCallbackResponseStatus.SUCCESS;
             } catch (SignerException e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.ERROR;
                 ret.callStatus.error_buf = FfiConverterTypeSignerError.INSTANCE.Lower(e);
             } catch (Exception e) {
-                ret.callStatus.code = (sbyte)UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
+                ret.callStatus.code = UniffiCallbackResponseStatus.UNEXPECTED_ERROR;
                 try {
                     // Try to serialize the error into a string
                     ret.callStatus.error_buf = FfiConverterString.INSTANCE.Lower(e.Message);

@@ -27,15 +27,15 @@ class FfiConverterTypeMaxFee: FfiConverterRustBuffer<MaxFee> {
     /// </summary>
     override public int AllocationSize(MaxFee value) {
         return
-            FfiConverterTypeMaxOnchainFee.INSTANCE.AllocationSize((value as MaxFee).onchain) + 
-            FfiConverterOptionalUInt32.INSTANCE.AllocationSize((value as MaxFee).proportionalPpm);
+            FfiConverterTypeMaxOnchainFee.INSTANCE.AllocationSize(value.onchain) + 
+            FfiConverterOptionalUInt32.INSTANCE.AllocationSize(value.proportionalPpm);
     }
 
     override public void Write(MaxFee value, BigEndianStream stream) {
-        FfiConverterTypeMaxOnchainFee.INSTANCE.Write((value as MaxFee).onchain, stream);
+        FfiConverterTypeMaxOnchainFee.INSTANCE.Write(value.onchain, stream);
         // A null proportionalPpm passes through the optional converter, so an absent rate is not
         // written as zero.
-        FfiConverterOptionalUInt32.INSTANCE.Write((value as MaxFee).proportionalPpm, stream);
+        FfiConverterOptionalUInt32.INSTANCE.Write(value.proportionalPpm, stream);
     }
 }
 
@@ -57,11 +57,11 @@ class FfiConverterTypeMessageBytes: FfiConverterRustBuffer<MessageBytes> {
 
     override public int AllocationSize(MessageBytes value) {
         return
-            FfiConverterByteArray.INSTANCE.AllocationSize((value as MessageBytes).bytes);
+            FfiConverterByteArray.INSTANCE.AllocationSize(value.bytes);
     }
 
     override public void Write(MessageBytes value, BigEndianStream stream) {
-        FfiConverterByteArray.INSTANCE.Write((value as MessageBytes).bytes, stream);
+        FfiConverterByteArray.INSTANCE.Write(value.bytes, stream);
     }
 }
 
@@ -86,10 +86,10 @@ class FfiConverterTypeMintIssuerTokenRequest: FfiConverterRustBuffer<MintIssuerT
 
     override public int AllocationSize(MintIssuerTokenRequest value) {
         return
-            FfiConverterTypeu128.INSTANCE.AllocationSize((value as MintIssuerTokenRequest).amount);
+            FfiConverterTypeu128.INSTANCE.AllocationSize(value.amount);
     }
 
     override public void Write(MintIssuerTokenRequest value, BigEndianStream stream) {
-        FfiConverterTypeu128.INSTANCE.Write((value as MintIssuerTokenRequest).amount, stream);
+        FfiConverterTypeu128.INSTANCE.Write(value.amount, stream);
     }
 }

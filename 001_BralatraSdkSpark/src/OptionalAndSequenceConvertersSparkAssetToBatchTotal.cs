@@ -31,11 +31,11 @@ internal class FfiConverterOptionalTypeSparkAsset: FfiConverterRustBuffer<SparkA
 
     public override void Write(SparkAsset? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
             // The tag has to precede the value, because Read decides from this byte alone whether
             // any inner bytes follow.
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterTypeSparkAsset.INSTANCE.Write((SparkAsset)value, stream);
         }
     }
@@ -64,9 +64,9 @@ internal class FfiConverterOptionalTypeSparkMasterIdentityPublicKey: FfiConverte
 
     public override void Write(SparkMasterIdentityPublicKey? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterTypeSparkMasterIdentityPublicKey.INSTANCE.Write((SparkMasterIdentityPublicKey)value, stream);
         }
     }
@@ -92,9 +92,9 @@ internal class FfiConverterOptionalTypeStableBalanceActiveLabel: FfiConverterRus
 
     public override void Write(StableBalanceActiveLabel? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterTypeStableBalanceActiveLabel.INSTANCE.Write((StableBalanceActiveLabel)value, stream);
         }
     }
@@ -159,9 +159,9 @@ internal class FfiConverterOptionalTypeSyncError: FfiConverterRustBuffer<SyncErr
 
     public override void Write(SyncError? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterTypeSyncError.INSTANCE.Write((SyncError)value, stream);
         }
     }
@@ -232,9 +232,9 @@ internal class FfiConverterOptionalSequenceByteArray: FfiConverterRustBuffer<byt
 
     public override void Write(byte[][]? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterSequenceByteArray.INSTANCE.Write(value, stream);
         }
     }
@@ -264,9 +264,9 @@ internal class FfiConverterOptionalSequenceTypePaymentDetailsFilter: FfiConverte
 
     public override void Write(PaymentDetailsFilter[]? value, BigEndianStream stream) {
         if (value == null) {
-            stream.WriteByte((byte)0);
+            stream.WriteByte(0);
         } else {
-            stream.WriteByte((byte)1);
+            stream.WriteByte(1);
             FfiConverterSequenceTypePaymentDetailsFilter.INSTANCE.Write(value, stream);
         }
     }

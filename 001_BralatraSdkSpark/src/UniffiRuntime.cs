@@ -172,7 +172,7 @@ public class BigEndianStream {
     }
 
     public ulong ReadULong() {
-        return (ulong)ReadUInt() << 32 | (ulong)ReadUInt();
+        return (ulong)ReadUInt() << 32 | ReadUInt();
     }
 
     public sbyte ReadSByte() => (sbyte)ReadByte();
