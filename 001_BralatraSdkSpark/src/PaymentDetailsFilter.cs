@@ -33,7 +33,7 @@ namespace Bralatra.Sdk.Spark {
 class FfiConverterTypePaymentDetailsFilter: FfiConverterRustBuffer<PaymentDetailsFilter>
 {
 
-    public static new FfiConverterRustBuffer<PaymentDetailsFilter> INSTANCE = new FfiConverterTypePaymentDetailsFilter();
+    public static FfiConverterRustBuffer<PaymentDetailsFilter> INSTANCE = new FfiConverterTypePaymentDetailsFilter();
 
     public override PaymentDetailsFilter Read(BigEndianStream stream)
     {
