@@ -149,11 +149,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterTypeCreateBridgeResponse.INSTANCE.Lift(result),
                 FfiConverterTypeSdkError.INSTANCE);
@@ -170,11 +166,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterTypeCreateBridgeResponse.INSTANCE.Lift(result),
                 FfiConverterTypeSdkError.INSTANCE);
@@ -191,11 +183,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterTypeCreateBridgeResponse.INSTANCE.Lift(result),
                 FfiConverterTypeSdkError.INSTANCE);
@@ -212,11 +200,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterTypeGetBridgeStatusResponse.INSTANCE.Lift(result),
                 FfiConverterTypeSdkError.INSTANCE);
@@ -233,11 +217,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterTypeGetBridgeRoutesResponse.INSTANCE.Lift(result),
                 FfiConverterTypeSdkError.INSTANCE);
@@ -408,11 +388,7 @@ namespace Bralatra.Sdk.Spark {
                     )
                 ),
                 (future, callback, continuation) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_poll_rust_buffer(future, callback, continuation),
-                (IntPtr future, ref UniffiRustCallStatus status) => {
-                    var result = _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status);
-                    
-                    return result;
-                },
+                (IntPtr future, ref UniffiRustCallStatus status) => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_complete_rust_buffer(future, ref status),
                 future => _UniFFILib.ffi_bralatra_sdk_spark_rust_future_free_rust_buffer(future),
                 result => FfiConverterByteArray.INSTANCE.Lift(result),
                 FfiConverterTypeSignerError.INSTANCE);

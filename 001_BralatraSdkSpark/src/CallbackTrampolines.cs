@@ -15,99 +15,99 @@ namespace Bralatra.Sdk.Spark;
 
 internal partial class UniffiCallbackInterfaceExternalSparkSigner {
     private static void GetIdentityPublicKey(ulong uniffiHandle, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new GetIdentityPublicKeyTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle),
+        _ = new GetIdentityPublicKeyTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle),
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void GetPublicKeyForLeaf(ulong uniffiHandle, RustBuffer leafId, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new GetPublicKeyForLeafTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), leafId = leafId,
+        _ = new GetPublicKeyForLeafTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), leafId = leafId,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void GetStaticDepositPublicKey(ulong uniffiHandle, uint index, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new GetStaticDepositPublicKeyTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), index = index,
+        _ = new GetStaticDepositPublicKeyTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), index = index,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignAuthenticationChallenge(ulong uniffiHandle, RustBuffer challenge, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignAuthenticationChallengeTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), challenge = challenge,
+        _ = new SignAuthenticationChallengeTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), challenge = challenge,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignMessage(ulong uniffiHandle, RustBuffer message, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignMessageTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message,
+        _ = new SignMessageTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignLeafRefundSpend(ulong uniffiHandle, RustBuffer leafId, RustBuffer sighash, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignLeafRefundSpendTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), leafId = leafId, sighash = sighash,
+        _ = new SignLeafRefundSpendTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), leafId = leafId, sighash = sighash,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignFrost(ulong uniffiHandle, RustBuffer jobs, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignFrostTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), jobs = jobs,
+        _ = new SignFrostTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), jobs = jobs,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareTransfer(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareTransferTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareTransferTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareClaim(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareClaimTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareClaimTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareLightningReceive(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareLightningReceiveTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareLightningReceiveTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareStaticDeposit(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareStaticDepositTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareStaticDepositTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void StartStaticDepositRefund(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new StartStaticDepositRefundTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new StartStaticDepositRefundTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignStaticDepositRefund(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignStaticDepositRefundTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new SignStaticDepositRefundTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void StartWatchtowerExitRecovery(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new StartWatchtowerExitRecoveryTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new StartWatchtowerExitRecoveryTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignWatchtowerExitRecovery(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignWatchtowerExitRecoveryTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new SignWatchtowerExitRecoveryTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void SignSparkInvoice(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignSparkInvoiceTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new SignSparkInvoiceTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareTokenTransaction(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareTokenTransactionTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareTokenTransactionTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 
     private static void PrepareStaticDepositClaim(ulong uniffiHandle, RustBuffer request, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new PrepareStaticDepositClaimTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
+        _ = new PrepareStaticDepositClaimTask { uniffiObject = FfiConverterTypeExternalSparkSigner.INSTANCE.handleMap.Get(uniffiHandle), request = request,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.uniffiTask();
     }
 }
 
 partial class UniffiCallbackInterfaceExternalBralatraSigner {
     private static void DerivePublicKey(ulong uniffiHandle, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new DerivePublicKeyContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), path = path,
+        _ = new DerivePublicKeyContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -140,7 +140,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void SignEcdsa(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignEcdsaContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new SignEcdsaContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -174,7 +174,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void SignEcdsaRecoverable(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignEcdsaRecoverableContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new SignEcdsaRecoverableContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -208,7 +208,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void EncryptEcies(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new EncryptEciesContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new EncryptEciesContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -242,7 +242,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void DecryptEcies(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new DecryptEciesContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new DecryptEciesContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -276,7 +276,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void SignHashSchnorr(ulong uniffiHandle, RustBuffer hash, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignHashSchnorrContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), hash = hash, path = path,
+        _ = new SignHashSchnorrContext { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), hash = hash, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -310,7 +310,7 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
     }
 
     private static void HmacSha256(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new HmacSha256Context { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new HmacSha256Context { uniffiObject = FfiConverterTypeExternalBralatraSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -346,36 +346,36 @@ partial class UniffiCallbackInterfaceExternalBralatraSigner {
 
 internal partial class UniffiCallbackInterfaceExternalSigningSigner {
     private static void DerivePublicKey(ulong uniffiHandle, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new DerivePublicKeyContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), path = path,
+        _ = new DerivePublicKeyContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
     private static void SignEcdsa(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignEcdsaContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new SignEcdsaContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
     private static void SignEcdsaRecoverable(ulong uniffiHandle, RustBuffer message, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignEcdsaRecoverableContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
+        _ = new SignEcdsaRecoverableContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), message = message, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
     private static void SignHashSchnorr(ulong uniffiHandle, RustBuffer hash, RustBuffer path, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignHashSchnorrContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), hash = hash, path = path,
+        _ = new SignHashSchnorrContext { uniffiObject = FfiConverterTypeExternalSigningSigner.INSTANCE.handleMap.Get(uniffiHandle), hash = hash, path = path,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 }
 
 partial class UniffiCallbackInterfaceCpfpSigner {
     private static void SignPsbt(ulong uniffiHandle, RustBuffer psbtBytes, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SignPsbtContext { uniffiObject = FfiConverterTypeCpfpSigner.INSTANCE.handleMap.Get(uniffiHandle), psbtBytes = psbtBytes,
+        _ = new SignPsbtContext { uniffiObject = FfiConverterTypeCpfpSigner.INSTANCE.handleMap.Get(uniffiHandle), psbtBytes = psbtBytes,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 }
 
 partial class UniffiCallbackInterfaceSessionStore {
     private static void GetSession(ulong uniffiHandle, RustBuffer serviceIdentityKey, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new GetSessionContext { uniffiObject = FfiConverterTypeSessionStore.INSTANCE.handleMap.Get(uniffiHandle), serviceIdentityKey = serviceIdentityKey,
+        _ = new GetSessionContext { uniffiObject = FfiConverterTypeSessionStore.INSTANCE.handleMap.Get(uniffiHandle), serviceIdentityKey = serviceIdentityKey,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 
@@ -408,7 +408,7 @@ partial class UniffiCallbackInterfaceSessionStore {
     }
 
     private static void SetSession(ulong uniffiHandle, RustBuffer serviceIdentityKey, RustBuffer session, IntPtr uniffiFutureCallback, ulong uniffiCallbackData) {
-        var task = new SetSessionContext { uniffiObject = FfiConverterTypeSessionStore.INSTANCE.handleMap.Get(uniffiHandle), serviceIdentityKey = serviceIdentityKey, session = session,
+        _ = new SetSessionContext { uniffiObject = FfiConverterTypeSessionStore.INSTANCE.handleMap.Get(uniffiHandle), serviceIdentityKey = serviceIdentityKey, session = session,
             uniffiFutureCallback = uniffiFutureCallback, uniffiCallbackData = uniffiCallbackData, cts = new CancellationTokenSource() }.InvokeAsync();
     }
 

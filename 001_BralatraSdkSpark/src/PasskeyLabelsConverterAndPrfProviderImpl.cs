@@ -309,7 +309,7 @@ namespace Bralatra.Sdk.Spark {
             }
             // Not awaited: the callback returns to native code at once, and the result arrives
             // later through uniffiFutureCallback.
-            var task = uniffiOutputTask();
+            _ = uniffiOutputTask();
 
         };
 
@@ -346,7 +346,7 @@ namespace Bralatra.Sdk.Spark {
                     ret
                 );
             }
-            var task = uniffiOutputTask();
+            _ = uniffiOutputTask();
 
         };
 
@@ -384,7 +384,7 @@ namespace Bralatra.Sdk.Spark {
                     ret
                 );
             }
-            var task = uniffiOutputTask();
+            _ = uniffiOutputTask();
 
         };
 
@@ -421,7 +421,7 @@ namespace Bralatra.Sdk.Spark {
                     ret
                 );
             }
-            var task = uniffiOutputTask();
+            _ = uniffiOutputTask();
 
         };
 

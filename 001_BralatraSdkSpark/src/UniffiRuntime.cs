@@ -416,7 +416,7 @@ public class ConcurrentHandleMap<T> where T: notnull {
     }
 
     public bool Remove(ulong handle) {
-        return Remove(handle, out T result);
+        return Remove(handle, out _);
     }
 
     public bool Remove(ulong handle, out T result) {
